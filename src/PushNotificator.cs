@@ -81,6 +81,7 @@ public class PushNotificator : MonoBehaviour
 	}
 
 	public static void ClearLocalNotifications() {
+		LocalNotification.CancelAllNotifications ();
 	}
 
 	public static void ShowwklylNotification(int seconds) {
@@ -90,6 +91,7 @@ public class PushNotificator : MonoBehaviour
 		if (PlayerPrefs.HasKey ("wklyNotificationID")) {
 			wklyNotificationID = PlayerPrefs.GetInt ("wklyNotificationID");
 		}
-		PlayerPrefs.GetInt ("wklyNotificationID", wklyNotificationID);
+		LocalNotification.SendNotification (wklyNotificationID, seconds, localNotifList [rnd]);
+		PlayerPrefs.SetInt ("wklyNotificationID", wklyNotificationID + 1);
 	}
 }

@@ -173,7 +173,7 @@ public class TrainSelection : MonoBehaviour
 		
 		public void Next ()
 		{
-					if (index < 5) {
+					if (index < 6) {
 						index++;
 			Cam.DiffValue.x += UnityEngine.Random.Range (-0.001f, 0.001f);
 						CheckLocks ();
