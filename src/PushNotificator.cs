@@ -18,13 +18,13 @@ public class PushNotificator : MonoBehaviour
 		OneSignal.Init ("YOUR_ONESIGNAL_APP_ID", "YOUR_GOOGLE_PROJECT_NUMBER", HandleNotification);
 		OneSignal.EnableVibrate (false);
 		OneSignal.EnableInAppAlertNotification (false);
-		GameConfigs2015.TesterEventIm += imtester;
+		GameConfigs2015.TesterEventIm += tagTester;
 	}
 
 
-	private void imtester(bool iam)
+	private void tagTester(bool isTester)
 	{
-		if (iam) {
+		if (isTester) {
 			Debug.Log ("I'm tester..");
 			setPushTag ("testertimuz", "1"); 
 		} else {
@@ -43,22 +43,21 @@ public class PushNotificator : MonoBehaviour
 
 		if (additionalData != null && !isActive) {
 			if (additionalData.ContainsKey ("coins")) {
-				int coinscount = int.Parse (additionalData ["coins"].ToString ());
-				int coinsinDevice = PlayerPrefs.GetInt (GlobalVariables.sTotalCoinsAvaliable);
-				coinsinDevice = coinsinDevice + coinscount;
-				PlayerPrefs.SetInt (GlobalVariables.sTotalCoinsAvaliable, coinsinDevice);
+				int coinsCount = int.Parse (additionalData ["coins"].ToString ());
+				int coinsInDevice = PlayerPrefs.GetInt (GlobalVariables.sTotalCoinsAvaliable);
+				coinsInDevice = coinsInDevice + coinsCount;
+				PlayerPrefs.SetInt (GlobalVariables.sTotalCoinsAvaliable, coinsInDevice);
 				gameConfigs.mee.jarToast (additionalData ["coins"].ToString () + " Coins added successfully..");
 			}
 
 			if (additionalData.ContainsKey ("train")) {
 
-				int traincount = int.Parse (additionalData ["train"].ToString ());
-				String totalTrainsSerial1 = PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString, "1000000000");
-				String totalTrainsSerial = totalTrainsSerial1.Remove (traincount, 1);
-				String finallls = totalTrainsSerial.Insert (traincount, "1");
-				PlayerPrefs.SetString (GlobalVariables.sTrainsUnlockedString, finallls);
-				string str = PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString);
-				Debug.Log ("trains push data " + str);
+				int trainNumber = int.Parse (additionalData ["train"].ToString ());
+				String savedTrainsSerial = PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString, "1000000000");
+				String totalTrainsSerial = savedTrainsSerial.Remove (trainNumber, 1);
+				String unlockedTrainsSerial = totalTrainsSerial.Insert (trainNumber, "1");
+				PlayerPrefs.SetString (GlobalVariables.sTrainsUnlockedString, unlockedTrainsSerial);
+				Debug.Log ("trains push data " + PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString));
 			}}	
 		else {
 			Debug.Log ("Push Opened=additiondataw=" + additionalData + " isActive=" + isActive);	
@@ -66,9 +65,9 @@ public class PushNotificator : MonoBehaviour
 		}
 	}
 
-	public static void setPushTag(string keyyy,string valuee)
+	public static void setPushTag(string key,string value)
 	{
-		OneSignal.SendTag (keyyy, valuee);
+		OneSignal.SendTag (key, value);
 	}
 	static string localNotifText = "Lives full - Come back to Pastry Mania..!";
 	static string[] localNotifList = { "Yummy, Tasty, Delicious Pastries awaits you!", "Come back to Pastry Mania and play the next level!", "We miss you @ Pastry Mania", "Get ready to conquer Pastry World! Play Now!" };
@@ -76,7 +75,7 @@ public class PushNotificator : MonoBehaviour
 	public static void ShowLocalNotification(int seconds) {
 		ClearLocalNotifications ();
 		for (int i = 1; i < 6; i++) {
-			ShowwklylNotification (i * 3 * 24 * 60 * 60);
+			ShowWeeklyNotification (i * 3 * 24 * 60 * 60);
 		}
 	}
 
@@ -84,7 +83,7 @@ public class PushNotificator : MonoBehaviour
 		LocalNotification.CancelAllNotifications ();
 	}
 
-	public static void ShowwklylNotification(int seconds) {
+	public static void ShowWeeklyNotification(int seconds) {
 
 		int rnd = UnityEngine.Random.Range (0, localNotifList.Length);
 		Debug.Log ("----wklyNotification rnd::" + rnd);
