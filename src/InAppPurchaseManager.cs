@@ -119,9 +119,9 @@ public class InAppPurchaseManager : MonoBehaviour
 		}
 
 		//Save Product prices in PREFS
-		foreach (GoogleSkuInfo gp in skus) {
-			PlayerPrefs.SetString(gp.productId, gp.price);
-			Debug.Log ("-- Found items prices "+PlayerPrefs.GetString(gp.productId) + " "+ gp.productId);
+		foreach (GoogleSkuInfo sku in skus) {
+			PlayerPrefs.SetString(sku.productId, sku.price);
+			Debug.Log ("-- Found items prices "+PlayerPrefs.GetString(sku.productId) + " "+ sku.productId);
 		}
 	}
 
