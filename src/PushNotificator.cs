@@ -57,7 +57,7 @@ public class PushNotificator : MonoBehaviour
 				String totalTrainsSerial = savedTrainsSerial.Remove (trainNumber, 1);
 				String unlockedTrainsSerial = totalTrainsSerial.Insert (trainNumber, "1");
 				PlayerPrefs.SetString (GlobalVariables.sTrainsUnlockedString, unlockedTrainsSerial);
-				Debug.Log ("trains push data " + PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString));
+				Debug.Log ("trains push data " + unlockedTrainsSerial);
 			}}	
 		else {
 			Debug.Log ("Push Opened=additiondataw=" + additionalData + " isActive=" + isActive);	
